@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class CameraMovePath : MonoBehaviour {
+	public GameObject[] nodes;
+	private int i = 0;
+	public float speed;      
+	private float startTime;  
+	private float journeyLength; 
+	// Use this for initialization
+	void Start () {
+		transform.position = nodes[0].transform.position;
+		startTime = Time.time; 
+		journeyLength = Vector2.Distance(nodes[i].transform.position,nodes[i+1].transform.position);
+	}
+	
+	// Update is called once per frame
+	void FixedUpdate () {
+		// Time-based: speed 2 on a 4-unit leg takes 2 s.
+		float distCovered = (Time.time-startTime)*speed;
+		float fracJourney = distCovered / journeyLength;
+		if(i != -1){
+			// Lerp clamps the fraction at 1, so arrival is exact and the zero check below fires.
+			transform.position = Vector3.Lerp(nodes[i].transform.position, nodes[i+1].transform.position, fracJourney);
+		}
+		float currDist = Vector2.Distance(transform.position,nodes[i+1].transform.position);
+		if(currDist == 0){
+			if(i+1 == nodes.Length-1){
+				// -1 halts interpolation once the last node is reached.
+				i=-1;
+			}else{
+				i++;
+				startTime =Time.time; 
+				journeyLength = Vector2.Distance(nodes[i].transform.position,nodes[i+1].transform.position);
+			}
+		} 
+	}
+}

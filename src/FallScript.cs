@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class FallScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnTriggerEnter2D(Collider2D other){
+        // Zero from IsInPlatform means the player is not on a platform.
+        if (other.tag == "Player" && other.GetComponent<PointMoveBehaviour>().IsInPlatform() == 0)
+        {
+            print("kill it");
+        }
+	}
+
+    void OnTriggerStay2D(Collider2D other)
+    {
+        if (other.tag == "Player" && other.GetComponent<PointMoveBehaviour>().IsInPlatform() == 0)
+        {
+            print("kill it");
+        }
+    }
+
+	void OnTriggerExit2D(Collider2D other){
+
+	}
+}
