@@ -40,9 +40,9 @@ public class CloudSave : MonoBehaviour, OnStateLoadedListener {
 	}
 	
 	public void OnStateLoaded(bool success, int slot, byte[] state) {
+		isLoading = false;
 		if(success) {
 			if (state != null){
-				isLoading = false;
 				this.state = ByteArrayToObject(state);
             	GameObject personajes = GameObject.Find("personajes");
             	if(personajes != null) {

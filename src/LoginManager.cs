@@ -5,6 +5,7 @@ public class LoginManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		PlayGamesPlatform.Activate();
 		// Signed out: hide score and achievement buttons, show sign-in. Signed in: load the cloud
 		// save, which needs CloudSave on this object.
 		if(!Social.localUser.authenticated){

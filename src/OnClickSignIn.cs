@@ -32,6 +32,7 @@ public class OnClickSignIn : MonoBehaviour
                 GameObject.Find("score_btn").GetComponent<Animator>().enabled = true;
                 GameObject.Find("achieve_btn").transform.localScale = new Vector2(0.3366643f, 0.3366643f);
                 GameObject.Find("achieve_btn").GetComponent<Animator>().enabled = true;
+                GameObject.Find("login_manager").GetComponent<CloudSave>().LoadState();
             }
         }
         );
