@@ -14,17 +14,17 @@ public class FallScript : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other){
         // Zero from IsInPlatform means the player is not on a platform.
-        if (other.tag == "Player" && other.GetComponent<PointMoveBehaviour>().IsInPlatform() == 0)
+        if (other.tag == "Player" && other.GetComponent<PointMoveBehaviour>().IsInPlatform() == 0 && !other.GetComponent<PointMoveBehaviour>().death)
         {
-            print("kill it");
+            other.GetComponent<PointMoveBehaviour>().die();
         }
 	}
 
     void OnTriggerStay2D(Collider2D other)
     {
-        if (other.tag == "Player" && other.GetComponent<PointMoveBehaviour>().IsInPlatform() == 0)
+        if (other.tag == "Player" && other.GetComponent<PointMoveBehaviour>().IsInPlatform() == 0 && !other.GetComponent<PointMoveBehaviour>().death)
         {
-            print("kill it");
+            other.GetComponent<PointMoveBehaviour>().die();
         }
     }
 

@@ -14,6 +14,7 @@ public class MusicButtonScript : MonoBehaviour {
 	void Start () {
 		audioSource = GameObject.Find("musica_levels").GetComponent<AudioSource>();
 		anim = GetComponent<Animator>();
+		playing = GetComponent<SpriteRenderer>().sprite;
 		// A missing "volumen" key also reads as 0, so the music starts paused until the player
 		// turns it on.
 		if(PlayerPrefs.GetInt("volumen") == 0)
