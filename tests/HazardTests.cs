@@ -88,8 +88,9 @@ public class HazardTests : GameTest {
 		MobilePlatform platform = Hazard("platform", 0, 0).AddComponent<MobilePlatform>();
 		platform.gameObject.AddComponent<LineRenderer>();
 		platform.nodes = nodes;
-		Hazard("pit", 1, 0).transform.localScale = new Vector2(6, 1);
-		GameObject.Find("pit").AddComponent<FallScript>();
+		GameObject pit = Hazard("pit", 1, 0);
+		pit.transform.localScale = new Vector2(6, 1);
+		pit.AddComponent<FallScript>();
 		Host.Run(1);
 		Assert.False(player.death);
 		Assert.Equal(1, player.transform.position.x, 1);
