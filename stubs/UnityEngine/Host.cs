@@ -92,7 +92,7 @@ namespace UnityEngine {
 			Random.seed = 0;
 		}
 
-		internal static IEnumerable<Collider2D> Colliders() {
+		internal static List<Collider2D> Colliders() {
 			return objects.Where(o => o.Live).SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
 		}
 
@@ -133,7 +133,7 @@ namespace UnityEngine {
 
 		private static void Physics(float dt) {
 			foreach (Rigidbody2D body in objects.Where(o => o.Live).Select(o => o.rigidbody2D).Where(r => r != null).ToList()) body.Step(dt);
-			List<Collider2D> live = Colliders().ToList();
+			List<Collider2D> live = Colliders();
 			var now = new List<KeyValuePair<Collider2D, Collider2D>>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++) {
