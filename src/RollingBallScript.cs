@@ -17,8 +17,8 @@ public class RollingBallScript : MonoBehaviour {
 			grad = grados;
 		}
 		print(grados);
-		x = fuerza*Mathf.Cos(grad);
-		y = fuerza*Mathf.Sin(grad);
+		x = fuerza*Mathf.Cos(grad*Mathf.Deg2Rad);
+		y = fuerza*Mathf.Sin(grad*Mathf.Deg2Rad);
 		Vector2 velocidad = new Vector2(x,y);
 		rigidbody2D.AddForce(velocidad);
 	}

@@ -38,9 +38,10 @@ public class HazardTests : GameTest {
 		RollingBallScript rolling = Obj("rolling", 0, 0, typeof(Rigidbody2D)).AddComponent<RollingBallScript>();
 		rolling.rigidbody2D.gravityScale = 0;
 		rolling.isRandom = false;
+		rolling.grados = 90;
 		rolling.fuerza = 50;
 		Host.Run(0.1f);
-		Assert.Equal(new Vector2(1, 0), rolling.rigidbody2D.velocity);
+		Assert.Equal(new Vector2(0, 1), rolling.rigidbody2D.velocity);
 		BallAway away = Obj("away").AddComponent<BallAway>();
 		away.moveOut();
 		Host.Run(0.1f);
