@@ -19,11 +19,12 @@ public class CameraMovePath : MonoBehaviour {
 		float distCovered = (Time.time-startTime)*speed;
 		float fracJourney = distCovered / journeyLength;
 		if(i != -1){
-			// Lerp clamps the fraction at 1, so arrival is exact and the zero check below fires.
+			// Lerp clamps the fraction at 1, but a + (b-a) can miss b by a rounding error, so the
+			// check below allows for it.
 			transform.position = Vector3.Lerp(nodes[i].transform.position, nodes[i+1].transform.position, fracJourney);
 		}
 		float currDist = Vector2.Distance(transform.position,nodes[i+1].transform.position);
-		if(currDist == 0){
+		if(currDist < 0.0001f){
 			if(i+1 == nodes.Length-1){
 				// -1 halts interpolation once the last node is reached.
 				i=-1;

@@ -57,12 +57,13 @@ public class EffectsTests : GameTest {
 	[Fact]
 	public void CameraFollowsItsPathAndStopsAtTheEnd() {
 		CameraMovePath path = Camera().AddComponent<CameraMovePath>();
-		path.nodes = new[] { Obj("a", 0, 0), Obj("b", 2, 0), Obj("c", 2, 2) };
+		// 0.7 + (0.1 - 0.7) misses 0.1 by a rounding error: the first leg ends all the same.
+		path.nodes = new[] { Obj("a", 0.7f, 0), Obj("b", 0.1f, 0), Obj("c", 0.1f, 2) };
 		path.speed = 2;
-		Host.Run(0.5f);
-		Assert.Equal(1, path.transform.position.x, 1);
+		Host.Run(0.2f);
+		Assert.Equal(0.3f, path.transform.position.x, 1);
 		Host.Run(2);
-		Assert.Equal(new Vector2(2, 2), (Vector2)path.transform.position);
+		Assert.Equal(new Vector2(0.1f, 2), (Vector2)path.transform.position);
 	}
 
 	[Fact]
