@@ -90,6 +90,7 @@ public class PathController : MonoBehaviour {
 							manoRef.GetComponentInChildren<SpriteRenderer>().sortingLayerName = "fondo";
 							GameObject.Find("SONIDO_SELECT").GetComponent<AudioSource>().Play();
 							AutoFade.LoadLevel(path, 1.0F, 1.0F, Color.black);
+							return;
 						}
 						
 						// The walk visits every node in order from node 0 until it reaches the
