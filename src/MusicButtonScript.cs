@@ -20,6 +20,7 @@ public class MusicButtonScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("volumen") == 0)
 		{
 			audioSource.Pause();
+			GetComponent<SpriteRenderer>().sprite = muted;
 			playMusic = false;
 		}
 	}
