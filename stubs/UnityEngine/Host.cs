@@ -93,7 +93,7 @@ namespace UnityEngine {
 		}
 
 		internal static List<Collider2D> Colliders() {
-			return objects.Where(o => o.Live).SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
+			return objects.SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.Live).ToList();
 		}
 
 		private static List<MonoBehaviour> Behaviours() {
