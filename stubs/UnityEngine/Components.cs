@@ -120,7 +120,7 @@ namespace UnityEngine {
 		}
 		public static Camera main {
 			get {
-				return Host.objects.Where(o => o.Live && o.tag == "MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+				return GameObject.FindGameObjectsWithTag("MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
 			}
 		}
 		public Vector3 ScreenToWorldPoint(Vector3 position) {

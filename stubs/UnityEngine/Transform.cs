@@ -64,7 +64,7 @@ namespace UnityEngine {
 		private static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		private static float Divide(float a, float b) { return b == 0 ? 0 : a / b; }
 		private static Vector3 Turn(Vector3 v, float degrees) {
-			float r = degrees * Mathf.PI / 180, c = Mathf.Cos(r), s = Mathf.Sin(r);
+			float r = degrees * Mathf.Deg2Rad, c = Mathf.Cos(r), s = Mathf.Sin(r);
 			return new Vector3(v.x * c - v.y * s, v.x * s + v.y * c, v.z);
 		}
 	}
