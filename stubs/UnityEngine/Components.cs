@@ -76,10 +76,13 @@ namespace UnityEngine {
 		private float playedAt = float.NegativeInfinity;
 		internal override void OnAwake() { playedAt = Time.time; }
 		public void Play(bool withChildren) {
-			foreach (ParticleSystem p in withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this }) p.playedAt = Time.time;
+			foreach (ParticleSystem p in Systems(withChildren)) p.playedAt = Time.time;
 		}
 		public bool IsAlive(bool withChildren) {
-			return (withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this }).Any(p => Time.time - p.playedAt < p.duration);
+			return Systems(withChildren).Any(p => Time.time - p.playedAt < p.duration);
+		}
+		private ParticleSystem[] Systems(bool withChildren) {
+			return withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this };
 		}
 	}
 
