@@ -3,14 +3,12 @@ using System.Collections;
 
 /// <summary>
 /// Fades the screen to a colour, loads the level and fades back in. The fading object is kept across
-/// the load and removes itself at the end.
+/// the load and removes itself at the end; the overlay is drawn as CloudSave draws its quad.
 /// </summary>
 public class AutoFade : MonoBehaviour {
 
 	private Color color;
 	private float alpha;
-	private Texture2D texture;
-	private GUIStyle style;
 
 	public static void LoadLevel(string level, float fadeOutTime, float fadeInTime, Color color)
 	{
@@ -36,13 +34,6 @@ public class AutoFade : MonoBehaviour {
 	}
 
 	void OnGUI(){
-		if (texture == null) {
-			texture = new Texture2D(1, 1);
-			style = new GUIStyle();
-			style.normal.background = texture;
-		}
-		texture.SetPixel(0, 0, new Color(color.r, color.g, color.b, alpha));
-		texture.Apply();
-		GUI.Box(new Rect(0, 0, Screen.width, Screen.height), GUIContent.none, style);
+		CloudSave.DrawQuad(new Rect(0, 0, Screen.width, Screen.height), new Color(color.r, color.g, color.b, alpha));
 	}
 }

@@ -98,8 +98,8 @@ public class CloudSave : MonoBehaviour, OnStateLoadedListener {
 		}
 	}
 	
-	private void DrawQuad(Rect position, Color color) {
-		// Texture and style are shared by all instances; each call recolours the one pixel and
+	public static void DrawQuad(Rect position, Color color) {
+		// Texture and style are shared by every caller, AutoFade too; each call recolours the one pixel and
 		// re-uploads it.
 		if (_staticRectTexture == null) {
 			_staticRectTexture = new Texture2D(1, 1);
