@@ -49,12 +49,12 @@ public class PathController : MonoBehaviour {
 				// levels-minus-world*10 get the padlock: world 2 with 23 levels locks nodes 9 down
 				// to 4 and leaves 0–3 open.
 				for(int i = 9; i > currentLevel-(world*10); i--){
-					nodes[i].GetComponent<SpriteRenderer>().sprite = candado;;
+					nodes[i].GetComponent<SpriteRenderer>().sprite = candado;
 				}
 			}
 			else{
 				for(int i = 0; i<nodes.Length; i++){
-					nodes[i].GetComponent<SpriteRenderer>().sprite = candado;;
+					nodes[i].GetComponent<SpriteRenderer>().sprite = candado;
 				}
 			}
 			

@@ -76,7 +76,7 @@ public class PointMoveBehaviour : MonoBehaviour {
 		if(targetExists) {
 			float step = speedGo * Time.deltaTime;
 
-			Vector2 delta = new Vector3(currentTarget.x - this.transform.position.x, currentTarget.y - this.transform.position.y);
+			Vector2 delta = new Vector2(currentTarget.x - this.transform.position.x, currentTarget.y - this.transform.position.y);
 
 			// Raw tangent. Atan gives -90..90 degrees, and the quadrant is recovered from the
 			// signs of delta below.

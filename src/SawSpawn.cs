@@ -32,7 +32,7 @@ public class SawSpawn : MonoBehaviour {
 				int random = Random.Range(0,sierras.Length);
 				GameObject sierra = sierras[random];
 				
-				GameObject instance = (GameObject)Instantiate(sierra,transform.position,transform.rotation) as GameObject;
+				GameObject instance = Instantiate(sierra,transform.position,transform.rotation) as GameObject;
 				GameObject limit = limits[Random.Range(0,limits.Length)];
 				// Each saw gets a random limit object. Every saw prefab needs a SierraMove
 				// component.
