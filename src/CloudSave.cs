@@ -18,13 +18,13 @@ public class CloudSave : MonoBehaviour, OnStateLoadedListener {
 	}
 	public void SaveState(){
 		byte[] bytes = ObjectToByteArray(state);
-		int currentState = 0;
+		int slot = 0;
 		
-		((PlayGamesPlatform)Social.Active).UpdateState(currentState, bytes, this);
+		((PlayGamesPlatform)Social.Active).UpdateState(slot, bytes, this);
 	} 
 	public void LoadState(){
-		int currentState = 0;
-		((PlayGamesPlatform)Social.Active).LoadState(currentState, this);
+		int slot = 0;
+		((PlayGamesPlatform)Social.Active).LoadState(slot, this);
 		isLoading = true;
 	}
 	public void OnStateSaved(bool success, int slot){
@@ -33,7 +33,7 @@ public class CloudSave : MonoBehaviour, OnStateLoadedListener {
 		PlayerPrefs.SetInt("levels",state.level);
 	}
 	
-	public byte[] OnStateConflict(int success, byte[] a, byte[] b){
+	public byte[] OnStateConflict(int slot, byte[] a, byte[] b){
 		Debug.Log("HUBO CONFLICT");
 		// Keeps the second of the two conflicting blobs.
 		return (b);
