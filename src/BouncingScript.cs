@@ -49,8 +49,8 @@ public class BouncingScript : MonoBehaviour {
 
 		float factorInv = 1-factor;
 		// The shadow scale runs from 1 at the base to 0.5 at the peak.
-		float factorI = 0.5f+(0.5f*factorInv);
-		shadow.transform.localScale = new Vector2 (factorI, factorI);
+		float shadowScale = 0.5f+(0.5f*factorInv);
+		shadow.transform.localScale = new Vector2 (shadowScale, shadowScale);
         // Above 0.85 means factor is below 0.3. With amplitudeY 5, the shadow can crush only while
         // the ball is within 1.5 units of the base.
         if (shadow.transform.localScale.x > 0.85)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraMovePath : MonoBehaviour {
 	public GameObject[] nodes;
-	private int i = 0;
+	private int index = 0;
 	public float speed;      
 	private float startTime;  
 	private float journeyLength; 
@@ -10,7 +10,7 @@ public class CameraMovePath : MonoBehaviour {
 	void Start () {
 		transform.position = nodes[0].transform.position;
 		startTime = Time.time; 
-		journeyLength = Vector2.Distance(nodes[i].transform.position,nodes[i+1].transform.position);
+		journeyLength = Vector2.Distance(nodes[index].transform.position,nodes[index+1].transform.position);
 	}
 	
 	// Update is called once per frame
@@ -18,20 +18,20 @@ public class CameraMovePath : MonoBehaviour {
 		// Time-based: speed 2 on a 4-unit leg takes 2 s.
 		float distCovered = (Time.time-startTime)*speed;
 		float fracJourney = distCovered / journeyLength;
-		if(i != -1){
+		if(index != -1){
 			// Lerp clamps the fraction at 1, but a + (b-a) can miss b by a rounding error, so the
 			// check below allows for it.
-			transform.position = Vector3.Lerp(nodes[i].transform.position, nodes[i+1].transform.position, fracJourney);
+			transform.position = Vector3.Lerp(nodes[index].transform.position, nodes[index+1].transform.position, fracJourney);
 		}
-		float currDist = Vector2.Distance(transform.position,nodes[i+1].transform.position);
+		float currDist = Vector2.Distance(transform.position,nodes[index+1].transform.position);
 		if(currDist < 0.0001f){
-			if(i+1 == nodes.Length-1){
+			if(index+1 == nodes.Length-1){
 				// -1 halts interpolation once the last node is reached.
-				i=-1;
+				index=-1;
 			}else{
-				i++;
+				index++;
 				startTime =Time.time; 
-				journeyLength = Vector2.Distance(nodes[i].transform.position,nodes[i+1].transform.position);
+				journeyLength = Vector2.Distance(nodes[index].transform.position,nodes[index+1].transform.position);
 			}
 		} 
 	}

@@ -10,13 +10,13 @@ public class ItemController : MonoBehaviour {
 	private Transform limitRight;
 	public bool gameOver;
 	public bool bombUsed = false;
-	private int index =0;
+	private int world =0;
 	// Use this for initialization
 	void Start () {
 		temp = interval;
-		int i = PlayerPrefs.GetInt("levels");
+		int levels = PlayerPrefs.GetInt("levels");
 		// Integer division: levels 0 to 19 give 0 or 1, so bombs start at level 20.
-		index = i/10;
+		world = levels/10;
 		limitLeft = GameObject.Find("limit_item_left").transform;
 		limitRight = GameObject.Find("limit_item_right").transform;
 	}
@@ -51,7 +51,7 @@ public class ItemController : MonoBehaviour {
 	}
 	
 	void createBomb(){
-		if(index >= 2){
+		if(world >= 2){
 			GameObject.Find("sonido_crear_bomba").GetComponent<AudioSource>().Play();
 			float x = getXPosition();
 			float y =  getYPosition();

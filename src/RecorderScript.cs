@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class RecorderScript : MonoBehaviour {
 
-	private bool toched = false;
+	private bool touched = false;
 	private LevelManager manager;
 	private PointMoveBehaviour move;
 	private Animator anim;
@@ -21,12 +21,12 @@ public class RecorderScript : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other) 
 	{
-		// The toched flag makes the win fire once even if several triggers enter.
-		if (other.tag == "Player" && !toched) {
+		// The touched flag makes the win fire once even if several triggers enter.
+		if (other.tag == "Player" && !touched) {
 			// The player's win runs before the manager's, so the prize check still compares
 			// against the old "levels" value.
 			move.win();
-			toched = true;
+			touched = true;
 			manager.win();
 			anim.SetTrigger("fade");
 		}
